@@ -1,0 +1,116 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace sFndCLIWrapper
+{
+    /// <summary>
+    /// Owns the node's attention group and motion audit group, and disposes both with itself.
+    /// </summary>
+    public unsafe class cliINodeAdv : IDisposable
+    {
+        #region PrivateMembers
+        private sFnd.INodeAdv* myNodeAdv;
+        
+
+        private cliIAttnNode m_Attn;
+
+        private cliIMotionAudit m_MotionAudit;
+
+        #endregion
+
+        #region Destructor
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+#region DisposingCond
+            Dispose_0();
+#endregion
+            }
+            else
+            {
+#region NotDisposingCond
+               Dispose_1();
+#endregion
+            }
+        }
+
+        private void Dispose_0()
+        {
+            Dispose_1();
+        }
+
+        /// <summary>
+        /// Attn is disposed first, then MotionAudit; both are null-checked.
+        /// </summary>
+        private void Dispose_1()
+        {
+            cliIMotionAudit old_MotionAudit;
+            cliIAttnNode old_Attn;
+
+            
+            old_Attn = m_Attn;
+            if (old_Attn != null)
+            {
+                old_Attn.Dispose();
+            }
+            
+            old_MotionAudit = m_MotionAudit;
+            if (old_MotionAudit != null)
+            {
+                old_MotionAudit.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+
+#endregion Destructor
+
+#region Properties
+       public cliIAttnNode Attn
+       {
+          get
+          {
+            cliIAttnNode rVal;
+            
+              rVal = m_Attn;
+            
+            return rVal;
+           }
+       }
+       public cliIMotionAudit MotionAudit
+       {
+          get
+          {
+            cliIMotionAudit rVal;
+            
+              rVal = m_MotionAudit;
+            
+            return rVal;
+           }
+       }
+#endregion Properties
+
+#region Methods
+#region NonStaticMethods
+#endregion NonStaticMethods
+
+#endregion Methods
+
+#region Enums
+#endregion Enums
+
+#region Exceptions
+#endregion Exceptions
+
+
+public void Dispose()
+     {
+         Dispose(true);
+         GC.SuppressFinalize(this);
+         GC.KeepAlive(this);
+     }
+   }
+
+
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace sFndCLIWrapper
+{
+    /// <summary>
+    /// Owns the port's attention group and disposes it with itself.
+    /// </summary>
+    public unsafe class cliIPortAdv : IDisposable
+    {
+        #region PrivateMembers
+        private sFnd.IPortAdv* myPortAdv;
+        
+
+        private cliIAttnPort m_Attn;
+
+        #endregion
+
+        #region Destructor
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+#region DisposingCond
+            Dispose_0();
+#endregion
+            }
+            else
+            {
+#region NotDisposingCond
+               Dispose_1();
+#endregion
+            }
+        }
+
+        private void Dispose_0()
+        {
+            Dispose_1();
+        }
+
+        private void Dispose_1()
+        {
+            cliIAttnPort old_Attn;
+
+            
+            // Attn is null-checked, so a port without an attention group disposes without an
+            // error.
+            old_Attn = m_Attn;
+            if (old_Attn != null)
+            {
+                old_Attn.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+
+#endregion Destructor
+
+#region Properties
+       public cliIAttnPort Attn
+       {
+          get
+          {
+            cliIAttnPort rVal;
+            
+              rVal = m_Attn;
+            
+            return rVal;
+           }
+       }
+#endregion Properties
+
+#region Methods
+#region NonStaticMethods
+#endregion NonStaticMethods
+
+#endregion Methods
+
+#region Enums
+#endregion Enums
+
+#region Exceptions
+#endregion Exceptions
+
+
+public void Dispose()
+     {
+         Dispose(true);
+         GC.SuppressFinalize(this);
+         GC.KeepAlive(this);
+     }
+   }
+
+
+}

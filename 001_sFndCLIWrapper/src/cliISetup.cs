@@ -1,0 +1,123 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace sFndCLIWrapper
+{
+    /// <summary>
+    /// Owns the DelayToDisableMsecs value and the Ex setup group, and disposes both with itself.
+    /// </summary>
+    public unsafe class cliISetup : IDisposable
+    {
+        #region PrivateMembers
+        private sFnd.ISetup* mySetup;
+        
+
+        private cliValueDouble m_DelayToDisableMsecs;
+
+        private cliISetupEx m_Ex;
+
+        #endregion
+
+        #region Destructor
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+#region DisposingCond
+            Dispose_0();
+#endregion
+            }
+            else
+            {
+#region NotDisposingCond
+               Dispose_1();
+#endregion
+            }
+        }
+
+        private void Dispose_0()
+        {
+            Dispose_1();
+        }
+
+        /// <summary>
+        /// DelayToDisableMsecs is released first, then Ex, which disposes its own App, HW and
+        /// watchdog children.
+        /// </summary>
+        private void Dispose_1()
+        {
+            cliISetupEx old_Ex;
+            cliValueDouble old_DelayToDisableMsecs;
+
+            
+            old_DelayToDisableMsecs = m_DelayToDisableMsecs;
+            if (old_DelayToDisableMsecs != null)
+            {
+                old_DelayToDisableMsecs.Dispose();
+            }
+            
+            old_Ex = m_Ex;
+            if (old_Ex != null)
+            {
+                old_Ex.Dispose();
+            }
+            GC.KeepAlive(this);
+        }
+
+#endregion Destructor
+
+#region Properties
+        /// <summary>
+        /// Configures the time (msec) that the node will try to enable itself after the controller enable is high before give up and reporting a fault: ClearPath = 2000.
+        /// </summary>
+       public cliValueDouble DelayToDisableMsecs
+       {
+          get
+          {
+            cliValueDouble rVal;
+            
+              rVal = m_DelayToDisableMsecs;
+            
+            return rVal;
+           }
+       }
+        /// <summary>
+        /// Function group containing extended node setup capabilities used to fine tune drive operation and communications.
+        /// </summary>
+       public cliISetupEx Ex
+       {
+          get
+          {
+            cliISetupEx rVal;
+            
+              rVal = m_Ex;
+            
+            return rVal;
+           }
+       }
+#endregion Properties
+
+#region Methods
+#region NonStaticMethods
+#endregion NonStaticMethods
+
+#endregion Methods
+
+#region Enums
+#endregion Enums
+
+#region Exceptions
+#endregion Exceptions
+
+
+public void Dispose()
+     {
+         Dispose(true);
+         GC.SuppressFinalize(this);
+         GC.KeepAlive(this);
+     }
+   }
+
+
+}
