@@ -497,6 +497,17 @@ namespace sFndCLIWrapper
 
 		public cliIscNonAttnFlds NonAttn => m_NonAttn;
 
+		/// <summary>
+		/// The three views cover the three 16-bit words of the status block.
+		/// </summary>
+		public unsafe cliIscStatusRegFlds(_iscStatusRegFlds* flds)
+		{
+			myFlds = flds;
+			m_LowAttn = new cliIscLowAttnFlds((_iscLowAttnFlds*)flds);
+			m_PlaIn = new cliIscPlaInFlds((_iscPlaInFlds*)((ushort*)flds + 1));
+			m_NonAttn = new cliIscNonAttnFlds((_drvNonAttnFlds*)((ushort*)flds + 2));
+		}
+
 		private void Destroy()
 		{
 			Cleanup();
@@ -906,6 +917,30 @@ namespace sFndCLIWrapper
 		public cliCPMAlertFlds cpm => m_CPM;
 
 		/// <summary>
+		/// Copies reg into a 12-byte block of its own; the views read and write that block, except
+		/// DrvFld, which keeps a copy of its own.
+		/// </summary>
+		public unsafe cliAlertReg(_alertReg* reg)
+		{
+			myReg = (_alertReg*)Module1.@new(12uL);
+			*myReg = *reg;
+			m_Common = new cliCommonAlertFlds((_commonAlertFlds*)myReg);
+			m_DrvFld = new cliIscAlertFlds((_iscAlertFlds*)myReg);
+			m_CPM = new cliCPMAlertFlds((_cpmAlertFlds*)myReg);
+		}
+
+		/// <summary>
+		/// Names of the alerts that are set.
+		/// </summary>
+		public unsafe string StateStr()
+		{
+			sbyte* buffer = stackalloc sbyte[1024];
+			string result = new string(_alertReg.StateStr(myReg, buffer, 1024uL));
+			GC.KeepAlive(this);
+			return result;
+		}
+
+		/// <summary>
 		/// KeepAlive after each native call keeps this wrapper from being finalized, and myReg
 		/// freed, while the call still uses the pointer.
 		/// </summary>
@@ -999,6 +1034,14 @@ namespace sFndCLIWrapper
 
 		public cliISCNodeStopFlds ISC => m_ISC;
 
+		public unsafe cliMGNodeStopReg()
+		{
+			myReg = (_mgNodeStopReg*)Module1.@new(4uL);
+			m_CPM = new cliCPMNodeStopFlds((_cpmNodeStopFlds*)myReg);
+			m_ISC = new cliISCNodeStopFlds((_iscStopFlds*)myReg);
+			m_Fld = new cliNodeStopFlds((_mgNodeStopReg._nodeStopFlds*)myReg);
+		}
+
 		/// <summary>
 		/// The getter returns the cached m_Bits, not the native memory. A write made directly
 		/// through Reg is not seen here until Bits is set again.
@@ -1089,6 +1132,18 @@ namespace sFndCLIWrapper
 
 		public cliCPMStatusRegFlds cpm => m_CPM;
 
+		/// <summary>
+		/// Copies reg into a 6-byte block of its own, which all three views read and write.
+		/// </summary>
+		public unsafe cliMNStatusReg(_mnStatusReg* reg)
+		{
+			myReg = (_mnStatusReg*)Module1.@new(6uL);
+			*myReg = *reg;
+			m_Common = new cliCommonStatusFlds((_commonStatusFlds*)myReg);
+			m_Isc = new cliIscStatusRegFlds((_iscStatusRegFlds*)myReg);
+			m_CPM = new cliCPMStatusRegFlds((_cpmStatusRegFlds*)myReg);
+		}
+
 		public unsafe _mnStatusReg* Reg => myReg;
 
 		public unsafe void clear()
@@ -1159,6 +1214,11 @@ namespace sFndCLIWrapper
 	public class cliMNAttnReqReg : IDisposable
 	{
 		private unsafe _mnAttnReqReg* myReg;
+
+		public unsafe cliMNAttnReqReg()
+		{
+			myReg = (_mnAttnReqReg*)Module1.@new(8uL);
+		}
 
 		/// <summary>
 		/// Multiaddr is the first 16-bit word of the register, read and written whole, without

@@ -13,14 +13,22 @@ public class cliIAttnNode
     : IDisposable
 {
     /// <summary>
-    /// Nothing in this type ever assigns this pointer, so it is null unless set elsewhere in the
-    /// class.
+    /// Set by the constructor from the node's native attention group.
     /// </summary>
     unsafe private sFnd.IAttnNode* myAttnNode;
     private cliValueStatus m_Mask;
     private cliValueAlert m_WarnMask;
     private cliValueAlert m_AlertMask;
     private cliValueStatus m_StatusMask;
+
+    unsafe public cliIAttnNode(sFnd.IAttnNode* val)
+    {
+        myAttnNode = val;
+        m_Mask = new cliValueStatus(&val->Mask);
+        m_WarnMask = new cliValueAlert(&val->WarnMask);
+        m_AlertMask = new cliValueAlert(&val->AlertMask);
+        m_StatusMask = new cliValueStatus(&val->StatusMask);
+    }//cliIAttnNode
 
 
     private void Dispose__0()

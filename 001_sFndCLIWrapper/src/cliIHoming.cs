@@ -35,6 +35,35 @@ public class cliIHoming
     {
     }//Cleanup
 
+    /// <summary>True when the node has a homing setup.</summary>
+    unsafe public bool HomingValid()
+    {
+        bool result = sFnd.IHoming.HomingValid(myHoming);
+        GC.KeepAlive(this);
+        return result;
+    }//HomingValid
+
+    /// <summary>Starts homing the node.</summary>
+    unsafe public void Initiate()
+    {
+        sFnd.IHoming.Initiate(myHoming);
+        GC.KeepAlive(this);
+    }//Initiate
+
+    unsafe public bool IsHoming()
+    {
+        bool result = sFnd.IHoming.IsHoming(myHoming);
+        GC.KeepAlive(this);
+        return result;
+    }//IsHoming
+
+    unsafe public bool WasHomed()
+    {
+        bool result = sFnd.IHoming.WasHomed(myHoming);
+        GC.KeepAlive(this);
+        return result;
+    }//WasHomed
+
     /// <summary>
     /// Releases unmanaged and - optionally - managed resources.
     /// </summary>

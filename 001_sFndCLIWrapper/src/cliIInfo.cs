@@ -23,6 +23,21 @@ public class cliIInfo
     private cliIInfoEx m_Ex;
     private cliIInfoAdv m_Adv;
 
+    unsafe public cliIInfo(sFnd.IInfo* val)
+    {
+        myInfo = val;
+        m_SerialNumber = new cliValueUnsigned(&val->SerialNumber);
+        m_FirmwareVersion = new cliValueString(&val->FirmwareVersion);
+        m_FirmwareVersionCode = new cliValueUnsigned(&val->FirmwareVersionCode);
+        m_HardwareVersion = new cliValueString(&val->HardwareVersion);
+        m_Model = new cliValueString(&val->Model);
+        m_PositioningResolution = new cliValueUnsigned(&val->PositioningResolution);
+        m_UserID = new cliValueString(&val->UserID);
+        m_UserRAM = new cliValueUnsigned(&val->UserRAM);
+        m_Ex = new cliIInfoEx(&val->Ex);
+        m_Adv = new cliIInfoAdv(&val->Adv);
+    }//cliIInfo
+
 
     private void Dispose__0()
     {
@@ -214,6 +229,16 @@ public class cliIInfo
             return m_Adv;
         }
     }//Adv getter
+
+    /// <summary>
+    /// The type of this node.
+    /// </summary>
+    public unsafe _nodeTypes NodeType()
+    {
+        _nodeTypes result = (_nodeTypes)sFnd.IInfo.NodeType(myInfo);
+        GC.KeepAlive(this);
+        return result;
+    }//NodeType
 
     /// <summary>
     /// Node Types, characteristics or models

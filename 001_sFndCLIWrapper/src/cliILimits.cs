@@ -19,6 +19,17 @@ public class cliILimits
     private cliValueDouble m_MotorSpeedLimit;
     private cliILimitsAdv m_Adv;
 
+    unsafe public cliILimits(sFnd.ILimits* val)
+    {
+        myLimits = val;
+        m_TrqGlobal = new cliValueDouble(&val->TrqGlobal);
+        m_SoftLimit1 = new cliValueSigned(&val->SoftLimit1);
+        m_SoftLimit2 = new cliValueSigned(&val->SoftLimit2);
+        m_PosnTrackingLimit = new cliValueUnsigned(&val->PosnTrackingLimit);
+        m_MotorSpeedLimit = new cliValueDouble(&val->MotorSpeedLimit);
+        m_Adv = new cliILimitsAdv(&val->Adv);
+    }//cliILimits
+
 
     private void Dispose__0()
     {

@@ -23,6 +23,15 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliILimitsAdv(sFnd.ILimitsAdv* val)
+        {
+            myLimitsAdv = val;
+            m_NegativeRelaxTCmsec = new cliValueDouble(&val->NegativeRelaxTCmsec);
+            m_NegativeTrq = new cliValueDouble(&val->NegativeTrq);
+            m_PositiveRelaxTCmsec = new cliValueDouble(&val->PositiveRelaxTCmsec);
+            m_PositiveTrq = new cliValueDouble(&val->PositiveTrq);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

@@ -45,6 +45,26 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliIMotion(sFnd.IMotion* val)
+        {
+            myMotion = val;
+            m_AccLimit = new cliValueDouble(&val->AccLimit);
+            m_VelLimit = new cliValueDouble(&val->VelLimit);
+            m_JrkLimit = new cliValueUnsigned(&val->JrkLimit);
+            m_JrkLimitDelay = new cliValueDouble(&val->JrkLimitDelay);
+            m_DwellMs = new cliValueUnsigned(&val->DwellMs);
+            m_NodeStopDecelLim = new cliValueDouble(&val->NodeStopDecelLim);
+            m_PosnMeasured = new cliValueDouble(&val->PosnMeasured);
+            m_PosnCommanded = new cliValueDouble(&val->PosnCommanded);
+            m_PosnTracking = new cliValueDouble(&val->PosnTracking);
+            m_VelMeasured = new cliValueDouble(&val->VelMeasured);
+            m_VelCommanded = new cliValueDouble(&val->VelCommanded);
+            m_TrqMeasured = new cliValueDouble(&val->TrqMeasured);
+            m_TrqCommanded = new cliValueDouble(&val->TrqCommanded);
+            m_Adv = new cliIMotionAdv(&val->Adv);
+            m_Homing = new cliIHoming(&val->Homing);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
@@ -426,6 +446,78 @@ namespace sFndCLIWrapper
 
 #region Methods
 #region NonStaticMethods
+      /// <summary>
+      /// sFnd.IMotion.MovePosnStart()
+      /// Starts a move to targetPosn (absolute, or relative to the current position); returns the
+      /// number of moves started.
+      /// </summary>
+      public unsafe ulong MovePosnStart (int targetPosn,
+      [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool targetIsAbsolute,
+      [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool addPostMoveDwell
+      )
+      {
+        ulong rVal = sFnd.IMotion.MovePosnStart(myMotion, targetPosn, targetIsAbsolute, addPostMoveDwell);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      /// <summary>
+      /// sFnd.IMotion.MoveVelStart()
+      /// Starts a move at the given velocity that runs until the node is stopped.
+      /// </summary>
+      public unsafe ulong MoveVelStart (double velocity)
+      {
+        ulong rVal = sFnd.IMotion.MoveVelStart(myMotion, velocity);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+      public unsafe bool MoveIsDone ()
+      {
+        bool rVal = sFnd.IMotion.MoveIsDone(myMotion);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      /// <summary>
+      /// sFnd.IMotion.MoveWentDone()
+      /// True when a move finished since the last call; re-arms the done flag.
+      /// </summary>
+      [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+      public unsafe bool MoveWentDone ()
+      {
+        bool rVal = sFnd.IMotion.MoveWentDone(myMotion);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+      public unsafe bool IsReady ()
+      {
+        bool rVal = sFnd.IMotion.IsReady(myMotion);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      public unsafe void NodeStop (cliNodeStopCodes howToStop)
+      {
+        sFnd.IMotion.NodeStop(myMotion, (int)howToStop);
+        GC.KeepAlive(this);
+      }
+      /// <summary>
+      /// sFnd.IMotion.GroupNodeStop()
+      /// Stops every node on this node's port.
+      /// </summary>
+      public unsafe void GroupNodeStop (cliNodeStopCodes howToStop)
+      {
+        sFnd.IMotion.GroupNodeStop(myMotion, (int)howToStop);
+        GC.KeepAlive(this);
+      }
+      /// <summary>
+      /// sFnd.IMotion.NodeStopClear()
+      /// Releases a latched node stop.
+      /// </summary>
+      public unsafe void NodeStopClear ()
+      {
+        sFnd.IMotion.NodeStopClear(myMotion);
+        GC.KeepAlive(this);
+      }
 #endregion NonStaticMethods
 
 #endregion Methods

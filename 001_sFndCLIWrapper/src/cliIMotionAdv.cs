@@ -27,6 +27,17 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliIMotionAdv(sFnd.IMotionAdv* val)
+        {
+            myMotionAdv = val;
+            m_AAfterStartDistance = new cliValueUnsigned(&val->AAfterStartDistance);
+            m_BeforeEndDistance = new cliValueUnsigned(&val->BeforeEndDistance);
+            m_DecelLimit = new cliValueDouble(&val->DecelLimit);
+            m_HeadTailVelLimit = new cliValueDouble(&val->HeadTailVelLimit);
+            m_HeadDistance = new cliValueUnsigned(&val->HeadDistance);
+            m_TailDistance = new cliValueUnsigned(&val->TailDistance);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

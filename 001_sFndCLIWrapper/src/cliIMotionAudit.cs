@@ -16,6 +16,12 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliIMotionAudit(sFnd.IMotionAudit* val)
+        {
+            myMotionAudit = val;
+            m_Results = new cliAuditData(&val->Results);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

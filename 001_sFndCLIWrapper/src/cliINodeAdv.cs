@@ -18,6 +18,13 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliINodeAdv(sFnd.INodeAdv* val)
+        {
+            myNodeAdv = val;
+            m_Attn = new cliIAttnNode(&val->Attn);
+            m_MotionAudit = new cliIMotionAudit(&val->MotionAudit);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

@@ -18,6 +18,13 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliIOuts(sFnd.IOuts* val)
+        {
+            myOuts = val;
+            m_User = new cliValueOutReg(&val->User);
+            m_Out = new cliValueOutReg(&val->Out);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

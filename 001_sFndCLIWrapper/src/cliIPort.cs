@@ -17,6 +17,14 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliIPort(sFnd.IPort* val)
+        {
+            myPort = val;
+            m_GrpShutdown = new cliIGrpShutdown(&val->GrpShutdown);
+            m_BrakeControl = new cliIBrakeControl(&val->BrakeControl);
+            m_Adv = new cliIPortAdv(&val->Adv);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
@@ -145,6 +153,36 @@ namespace sFndCLIWrapper
         GC.KeepAlive(this);
         rVal = _result_;
         return rVal;
+      }
+      /// <summary>
+      /// sFnd.IPort.NodeCount()
+      /// Number of nodes found on this port.
+      /// </summary>
+      public unsafe uint NodeCount ()
+      {
+        uint rVal = sFnd.IPort.NodeCount(myPort);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      /// <summary>
+      /// sFnd.IPort.WaitForOnline()
+      /// Waits up to timeoutMsec for the port to come online; true when it did.
+      /// </summary>
+      [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+      public unsafe bool WaitForOnline (int timeoutMsec)
+      {
+        bool rVal = sFnd.IPort.WaitForOnline(myPort, timeoutMsec);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      /// <summary>
+      /// sFnd.IPort.RestartCold()
+      /// Restarts every node on the port as at power-up.
+      /// </summary>
+      public unsafe void RestartCold ()
+      {
+        sFnd.IPort.RestartCold(myPort);
+        GC.KeepAlive(this);
       }
 #endregion NonStaticMethods
 

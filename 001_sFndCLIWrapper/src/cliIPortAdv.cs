@@ -16,6 +16,12 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliIPortAdv(sFnd.IPortAdv* val)
+        {
+            myPortAdv = val;
+            m_Attn = new cliIAttnPort(&val->Attn);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

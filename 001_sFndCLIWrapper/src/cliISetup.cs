@@ -18,6 +18,13 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliISetup(sFnd.ISetup* val)
+        {
+            mySetup = val;
+            m_DelayToDisableMsecs = new cliValueDouble(&val->DelayToDisableMsecs);
+            m_Ex = new cliISetupEx(&val->Ex);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
@@ -100,6 +107,41 @@ namespace sFndCLIWrapper
 
 #region Methods
 #region NonStaticMethods
+      [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+      public unsafe bool AccessLevelIsFull ()
+      {
+        bool rVal = sFnd.ISetup.AccessLevelIsFull(mySetup);
+        GC.KeepAlive(this);
+        return rVal;
+      }
+      /// <summary>
+      /// sFnd.ISetup.ConfigLoad()
+      /// Loads the node's settings from a file; doReset restarts the node afterwards.
+      /// </summary>
+      public unsafe void ConfigLoad (string filePath, [MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool doReset)
+      {
+        IntPtr path = Marshal.StringToHGlobalAnsi(filePath);
+        try
+        {
+          sFnd.ISetup.ConfigLoad(mySetup, (sbyte*)path, doReset);
+        }
+        finally
+        {
+          Marshal.FreeHGlobal(path);
+        }
+        GC.KeepAlive(this);
+      }
+      /// <summary>
+      /// sFnd.ISetup.ConfigSave()
+      /// Saves the node's settings to a file.
+      /// </summary>
+      public unsafe void ConfigSave (string filePath)
+      {
+        IntPtr path = Marshal.StringToHGlobalAnsi(filePath);
+        sFnd.ISetup.ConfigSave(mySetup, (sbyte*)path);
+        Marshal.FreeHGlobal(path);
+        GC.KeepAlive(this);
+      }
 #endregion NonStaticMethods
 
 #endregion Methods

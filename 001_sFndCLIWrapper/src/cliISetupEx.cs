@@ -21,6 +21,14 @@ namespace sFndCLIWrapper
 
         #endregion
 
+        public cliISetupEx(sFnd.ISetupEx* val)
+        {
+            mySetupEx = val;
+            m_NetWatchdogMsec = new cliValueDouble(&val->NetWatchdogMsec);
+            m_App = new cliValueAppConfigReg(&val->App);
+            m_HW = new cliValueHwConfigReg(&val->HW);
+        }
+
         #region Destructor
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

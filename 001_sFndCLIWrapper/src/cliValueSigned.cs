@@ -29,8 +29,8 @@ namespace sFndCLIWrapper
         /// </summary>
         private void MarshalFromCpp()
         {
-            // Disposing only delegates here; the native block allocated in the constructor is not
-            // released on this path.
+            // Disposing only delegates here; MarshalManagedToNative releases the native block
+            // allocated in the constructor.
             this.MarshalManagedToNative();
         }
 

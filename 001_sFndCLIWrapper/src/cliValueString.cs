@@ -132,6 +132,16 @@ namespace sFndCLIWrapper
         }
 
         /// <summary>
+        /// The current value as a managed string.
+        /// </summary>
+        public unsafe System.String Value()
+        {
+            System.String __result = new System.String(Module1.beu(this.myVal));
+            GC.KeepAlive(this);
+            return __result;
+        }
+
+        /// <summary>
         /// Pointer to ValueString
         /// </summary>
         private unsafe sFnd.ValueString* myVal;

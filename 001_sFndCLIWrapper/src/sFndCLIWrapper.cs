@@ -411,6 +411,15 @@ namespace sFndCLIWrapper
     {
         unsafe _iscAlertFlds* myFlds;
         cliCommonAlertFlds m_Common;
+        /// <summary>
+        /// Keeps a 12-byte copy of flds, which Dispose frees.
+        /// </summary>
+        public unsafe cliIscAlertFlds(_iscAlertFlds* flds)
+        {
+            myFlds = (_iscAlertFlds*)sFndCLIWrapper.Module1.@new(12UL);
+            *myFlds = *flds;
+            this.m_Common = new cliCommonAlertFlds((_commonAlertFlds*)(this.myFlds));
+        }
         public void Dispose()
         {
             this.Dispose(true);
@@ -672,6 +681,25 @@ namespace sFndCLIWrapper
                 *(short*)myFlds = (short)((*(ushort*)myFlds & ~0x8000) | (value & 0x1) << 15);
             }
         }
+        /// <summary>
+        /// Inputs A and B are bits 6 and 7 of the input word (IN_REG) that follows this one.
+        /// </summary>
+        public unsafe UInt16 InA
+        {
+            get
+            {
+                ushort returnValue = (ushort)((((ushort*)myFlds)[1] & 0x40) >> 6);
+                return returnValue;
+            }
+        }
+        public unsafe UInt16 InB
+        {
+            get
+            {
+                ushort returnValue = (ushort)((((ushort*)myFlds)[1] & 0x80) >> 7);
+                return returnValue;
+            }
+        }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
             if (A_0) {
@@ -877,6 +905,16 @@ namespace sFndCLIWrapper
         cliLowAttnCommonFlds m_LowAttn;
         cliPlaInCommonFlds m_PlaIn;
         cliNonAttnCommonFlds m_NonAttn;
+        /// <summary>
+        /// The three views cover the three 16-bit words of the status block.
+        /// </summary>
+        public unsafe cliCommonStatusFlds(_commonStatusFlds* flds)
+        {
+            myFlds = flds;
+            this.m_LowAttn = new cliLowAttnCommonFlds((_lowAttnCommonFlds*)flds);
+            this.m_PlaIn = new cliPlaInCommonFlds((_plaInCommonFlds*)((ushort*)flds + 1));
+            this.m_NonAttn = new cliNonAttnCommonFlds((_nonAttnCommonFlds*)((ushort*)flds + 2));
+        }
         public void Dispose()
         {
             this.Dispose(true);
