@@ -7,7 +7,7 @@ namespace sFnd
 {
     /// <summary>Header shared by every value object: the node it belongs to and its storage cell there.
     /// Layout is shared with the native glue (stubs/myCliWrapper): keep field order and size (40 bytes).</summary>
-    public unsafe struct ValueBase
+    public unsafe partial struct ValueBase
     {
         public INode* Node;
         /// <summary>Node storage: element [0] is the volatile value, [1] the non-volatile (or latched) one.</summary>
@@ -29,17 +29,30 @@ namespace sFnd
     public struct ValueOutReg { public ValueBase Base; }
     public struct ValuePowerReg { public ValueBase Base; }
 
-    public unsafe struct SysManager
+    public unsafe partial struct SysManager
     {
         public IPort Port0;
+
+        // Stand-in state (not part of the shared layout): the other two ports.
+        public IPort Port1;
+        public IPort Port2;
     }
 
-    public unsafe struct IPort
+    public unsafe partial struct IPort
     {
         public SysManager* Mgr;
         public IGrpShutdown GrpShutdown;
         public IBrakeControl BrakeControl;
         public IPortAdv Adv;
+
+        // Stand-in state (not part of the shared layout).
+        public INode** NodeList;
+        public uint Count;
+        public int NetRate;
+        public ushort Net;
+        public byte IsOpen, Online;
+        /// <summary>Port name given to ComHubPort, NUL-terminated.</summary>
+        public fixed byte Path[256];
     }
 
     public unsafe struct IGrpShutdown { public IPort* Port; }
@@ -48,7 +61,7 @@ namespace sFnd
     /// <summary>Layout shared with the native glue: the handler comes first.</summary>
     public unsafe struct IAttnPort { public delegate* unmanaged<_mnAttnReqReg*, void> Handler; }
 
-    public unsafe struct INode
+    public unsafe partial struct INode
     {
         public IPort* Port;
         public IInfo Info;
@@ -60,12 +73,30 @@ namespace sFnd
         public INodeEx Ex;
         public INodeAdv Adv;
 
+        // Stand-in state (not part of the shared layout): the simulated motor and the storage cells of
+        // every value object of this node (64 bytes per parameter, see Sim.cs).
+        public NodeSim State;
+        public fixed ulong CellMem[512];
+
         public enum _accUnits { RPM_PER_SEC = 0, COUNTS_PER_SEC2 = 1 }
         public enum _velUnits { RPM = 0, COUNTS_PER_SEC = 1 }
         public enum _trqUnits { PCT_MAX = 0, AMPS = 1 }
     }
 
-    public unsafe struct IInfo
+    /// <summary>Simulated state of a motor (stand-in only; see Sim.cs).</summary>
+    public struct NodeSim
+    {
+        public int Index, NodeType, Mode;
+        public INode._accUnits AccU;
+        public INode._velUnits VelU;
+        public INode._trqUnits TrqU;
+        public byte EnableReq, Latched, HomeSetup, InA, InB, WasHomed, WentDone, TrqSat;
+        /// <summary>Current motion: start time and duration (ms), start position, distance, start and
+        /// target velocity, acceleration (counts units).</summary>
+        public double T0, Dur, P0, Dist, V0, V, A;
+    }
+
+    public unsafe partial struct IInfo
     {
         public INode* Node;
         public ValueUnsigned SerialNumber;
@@ -84,7 +115,7 @@ namespace sFnd
     public unsafe struct IInfoEx { public INode* Node; public ushort Addr; public ushort NodeIndex; }
     public unsafe struct IInfoAdv { public INode* Node; }
 
-    public unsafe struct IMotion
+    public unsafe partial struct IMotion
     {
         public INode* Node;
         public ValueDouble AccLimit;
@@ -104,7 +135,7 @@ namespace sFnd
         public IHoming Homing;
     }
 
-    public unsafe struct IMotionAdv
+    public unsafe partial struct IMotionAdv
     {
         public INode* Node;
         public ValueUnsigned AAfterStartDistance;
@@ -115,9 +146,9 @@ namespace sFnd
         public ValueUnsigned TailDistance;
     }
 
-    public unsafe struct IHoming { public INode* Node; }
+    public unsafe partial struct IHoming { public INode* Node; }
 
-    public unsafe struct IStatus
+    public unsafe partial struct IStatus
     {
         public INode* Node;
         public ValueStatus RT;
@@ -148,7 +179,7 @@ namespace sFnd
 
     public unsafe struct IOuts { public INode* Node; public ValueOutReg User; public ValueOutReg Out; }
 
-    public unsafe struct ISetup { public INode* Node; public ValueDouble DelayToDisableMsecs; public ISetupEx Ex; }
+    public unsafe partial struct ISetup { public INode* Node; public ValueDouble DelayToDisableMsecs; public ISetupEx Ex; }
 
     public unsafe struct ISetupEx
     {
@@ -178,7 +209,7 @@ namespace sFnd
 }
 
 // Register blocks and their bit-field views (global namespace, as the wrapper names them).
-public unsafe struct _alertReg { public fixed uint Bits[3]; }
+public unsafe partial struct _alertReg { public fixed uint Bits[3]; }
 public unsafe struct _mnStatusReg { public fixed ushort Bits[3]; }
 /// <summary>The status register passed by value to the native glue.</summary>
 public struct MNStatusReg
