@@ -39,13 +39,13 @@ namespace ClearPathManager.Models
         public double Torque { get; }
 
         /// <summary>
-        /// Defaults are microstep units and 100 % of continuous torque; torque outside 0-100 is
+        /// Defaults are count units and 100 % of maximum torque; torque outside 0-100 is
         /// rejected when applied.
         /// </summary>
         public MotorSetup(double accel, double vel, double torque = 100,
-            cliINode._accUnits accUnits = cliINode._accUnits.ACC_UNITS_USTEP, 
-            cliINode._velUnits velUnits = cliINode._velUnits.VEL_UNITS_STEP_PER_SEC, 
-            cliINode._trqUnits trqUnits = cliINode._trqUnits.TRQ_UNITS_PERCENT_REL2CONT)
+            cliINode._accUnits accUnits = cliINode._accUnits.COUNTS_PER_SEC2, 
+            cliINode._velUnits velUnits = cliINode._velUnits.COUNTS_PER_SEC, 
+            cliINode._trqUnits trqUnits = cliINode._trqUnits.PCT_MAX)
         {
             Acceleration = accel;
             Velocity = vel;

@@ -740,7 +740,7 @@ namespace ClearPathManager.Motion
 
         public double GetEstimatedMoveTime(int countsToMove, bool targetIsAbsolute, int motorIndex)
         {
-            return GetMotor(motorIndex).Motion.MovePosnDurationMsec(countsToMove, targetIsAbsolute);
+            return GetMotor(motorIndex).Motion.Adv.MovePosnDurationMsec(countsToMove, targetIsAbsolute);
         }
 
         /// <summary>
