@@ -141,8 +141,7 @@ namespace sFnd
 
     public unsafe partial struct ISetup
     {
-        /// <summary>The simulated hub grants full access to every node.</summary>
-        public static bool AccessLevelIsFull(ISetup* s) => true;
+        public static bool AccessLevelIsFull(ISetup* s) => s->Node->State.AccessFull != 0;
 
         public static void ConfigLoad(ISetup* s, sbyte* filePath, bool doReset) =>
             Sim.ConfigLoad(s->Node, Marshal.PtrToStringUTF8((System.IntPtr)filePath), doReset);

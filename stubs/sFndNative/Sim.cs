@@ -258,6 +258,7 @@ namespace sFnd
 
             n->State.Index = index;
             n->State.NodeType = 2; // CLEARPATH_SC
+            n->State.AccessFull = 1; // the simulated hub grants full access to every node
             n->State.AccU = INode._accUnits.COUNTS_PER_SEC2;
             n->State.VelU = INode._velUnits.COUNTS_PER_SEC;
             n->State.TrqU = INode._trqUnits.PCT_MAX;

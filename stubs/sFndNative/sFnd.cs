@@ -90,7 +90,7 @@ namespace sFnd
         public INode._accUnits AccU;
         public INode._velUnits VelU;
         public INode._trqUnits TrqU;
-        public byte EnableReq, Latched, HomeSetup, InA, InB, WasHomed, WentDone, TrqSat;
+        public byte EnableReq, Latched, HomeSetup, InA, InB, WasHomed, WentDone, TrqSat, AccessFull;
         /// <summary>Current motion: start time and duration (ms), start position, distance, start and
         /// target velocity, acceleration (counts units).</summary>
         public double T0, Dur, P0, Dist, V0, V, A;
