@@ -126,6 +126,10 @@ namespace sFnd
         internal static void Open(IPort* p, int portIndex)
         {
             Close(p);
+            for (uint i = 0; i < p->Held; i++) NativeMemory.Free(p->NodeList[i]);
+            NativeMemory.Free(p->NodeList);
+            p->NodeList = null;
+            p->Held = 0;
             string hub = HubPort, path = Str(p->Path);
             p->IsOpen = 1;
             p->Online = (byte)(hub.Length > 0 && hub == path ? 1 : 0);
@@ -135,14 +139,13 @@ namespace sFnd
             p->NodeList = (INode**)NativeMemory.AllocZeroed((nuint)(Math.Max(motors.Length, 1) * sizeof(INode*)));
             for (int i = 0; i < motors.Length; i++)
                 p->NodeList[i] = NewNode(p, portIndex, i, motors[i]);
-            p->Count = (uint)motors.Length;
+            p->Held = p->Count = (uint)motors.Length;
         }
 
+        /// <summary>The port's nodes are no longer reachable; the motors keep their state (and memory) until
+        /// the port opens again.</summary>
         internal static void Close(IPort* p)
         {
-            for (uint i = 0; i < p->Count; i++) NativeMemory.Free(p->NodeList[i]);
-            NativeMemory.Free(p->NodeList);
-            p->NodeList = null;
             p->Count = 0;
             p->IsOpen = p->Online = 0;
         }

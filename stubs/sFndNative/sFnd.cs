@@ -50,6 +50,7 @@ namespace sFnd
         public uint Count;
         public int NetRate;
         public ushort Net;
+        public uint Held;
         public byte IsOpen, Online;
         /// <summary>Port name given to ComHubPort, NUL-terminated.</summary>
         public fixed byte Path[256];

@@ -286,7 +286,7 @@ namespace ClearPathManager.Services
                 };
 
                 // Only exceeding the tolerance fails; an error equal to it passes.
-                if (currentError > maxPositionError)
+                if (Math.Abs(currentError) > maxPositionError)
                 {
                     throw new InvalidOperationException(
                         $"Position Error. Current: {Math.Round(HubController.GetMeasuredPosition(motorIndex), 4)}, " + 
