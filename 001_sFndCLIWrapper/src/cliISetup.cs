@@ -138,8 +138,14 @@ namespace sFndCLIWrapper
       public unsafe void ConfigSave (string filePath)
       {
         IntPtr path = Marshal.StringToHGlobalAnsi(filePath);
-        sFnd.ISetup.ConfigSave(mySetup, (sbyte*)path);
-        Marshal.FreeHGlobal(path);
+        try
+        {
+          sFnd.ISetup.ConfigSave(mySetup, (sbyte*)path);
+        }
+        finally
+        {
+          Marshal.FreeHGlobal(path);
+        }
         GC.KeepAlive(this);
       }
 #endregion NonStaticMethods

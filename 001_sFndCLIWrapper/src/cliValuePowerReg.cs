@@ -10,8 +10,8 @@ namespace sFndCLIWrapper
     public unsafe partial class cliValuePowerReg : IDisposable
     {
         /// <summary>
-        /// Native value held by this wrapper and released through Dispose; no constructor for it
-        /// appears in this class.
+        /// Native value held by this wrapper and released through Dispose; its constructor is in the
+        /// other part of this class.
         /// </summary>
         private ValuePowerReg* myVal;
 
