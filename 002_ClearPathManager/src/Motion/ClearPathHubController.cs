@@ -96,6 +96,7 @@ namespace ClearPathManager.Motion
 
             if (!HubPort.WaitForOnline(timeoutMs))
             {
+                _systemMgr.PortsClose();
                 throw new InvalidOperationException(
                     "Could not connect to ClearPath-SC Hub");
             }
@@ -203,11 +204,11 @@ namespace ClearPathManager.Motion
         public void WaitForMotorEnable(int motorIndex, int timeoutWaitingForMotorMs = 2000)
         {
             var sw = Stopwatch.StartNew();
-            // Polls the enable request every 50 ms until it is set or the timeout passes, then
-            // throws TimeoutException.
+            // Polls the motor's ready status every 50 ms until it is ready or the timeout passes,
+            // then throws TimeoutException.
             while (true)
             {
-                if (GetEnable(motorIndex))
+                if (IsReady(motorIndex))
                 {
                     break;
                 }

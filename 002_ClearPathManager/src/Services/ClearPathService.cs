@@ -135,7 +135,7 @@ namespace ClearPathManager.Services
             }
 
             // Enabling waits up to 2000 ms per motor and throws TimeoutException if one does not
-            // report enabled; disabling returns without waiting.
+            // report ready; disabling returns without waiting.
             if (state)
             {
                 HubController.EnableAllMotors();
@@ -386,7 +386,7 @@ namespace ClearPathManager.Services
                 throw new InvalidOperationException("No Hub Controllers found");
             }
 
-            // The enable request is sent first; only enabling waits for the motor to report it, up
+            // The enable request is sent first; only enabling waits for the motor to report ready, up
             // to timeoutWaitingForMotor ms.
             HubController.SetEnable(state, motorIndex);
 

@@ -98,6 +98,10 @@ namespace ClearPath.Tests.Manager
 
             hub.Service.SetMotorEnabledState(false, 1);
             Assert.False(hub.Controller.GetEnable(1));
+
+            // A motor in alert is not ready, so waiting for it times out.
+            hub.Service.Stop(1);
+            Assert.Throws<TimeoutException>(() => hub.Service.SetMotorEnabledState(true, 1, 200));
         }
 
         [Fact]
