@@ -1,4 +1,4 @@
-/* Stand-in for the native glue myCliWrapper: the entry points that the wrapper (001_sFndCLIWrapper) reaches through
+/* Stand-in for the native glue myCliWrapper: the entry points that the wrapper (sFndCLIWrapper) reaches through
  * DllImport("myCliWrapper"). It works on the native memory of the C# stand-in (stubs/sFndNative), whose struct layouts
  * (stubs/sFndNative/sFnd.cs) the structs below mirror. Built by gcc into libmyCliWrapper.so from
  * stubs/sFndNative/sFndNative.csproj. Not the real glue. */
