@@ -31,10 +31,10 @@ public class cliIAttnNode
     }//cliIAttnNode
 
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// Each mask is disposed only when it is non-null, so cleanup can run on a partly built
@@ -165,7 +165,7 @@ public class cliIAttnNode
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

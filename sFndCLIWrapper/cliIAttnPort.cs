@@ -23,10 +23,10 @@ public class cliIAttnPort
         myAttnPort = val; //since this is a pointer, there's no copy constructor, so we just set equal;
     }//cliIAttnPort
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// There is nothing to release, because this wrapper does not own the native port.
@@ -104,7 +104,7 @@ public class cliIAttnPort
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

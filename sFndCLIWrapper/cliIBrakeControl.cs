@@ -24,10 +24,10 @@ public class cliIBrakeControl
         myBrakeControl = val; //since this is a pointer, there's no copy constructor, so we just set equal;
     }//cliIBrakeControl
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// Nothing to release, because the native object is borrowed.
@@ -64,7 +64,7 @@ public class cliIBrakeControl
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

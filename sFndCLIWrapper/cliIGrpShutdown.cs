@@ -23,10 +23,10 @@ public class cliIGrpShutdown
         myGrpShutdown = val; //since this is a pointer, there's no copy constructor, so we just set equal;
     }//cliIGrpShutdown
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// Nothing to release, because this wrapper only borrows the pointer.
@@ -45,7 +45,7 @@ public class cliIGrpShutdown
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

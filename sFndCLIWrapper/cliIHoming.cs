@@ -23,10 +23,10 @@ public class cliIHoming
         myHoming = val; //since this is a pointer, there's no copy constructor, so we just set equal;
     }//cliIHoming
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// Nothing to release here, because the native homing object is not owned.
@@ -74,7 +74,7 @@ public class cliIHoming
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

@@ -39,10 +39,10 @@ public class cliIInfo
     }//cliIInfo
 
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// The nested Adv and Ex wrappers are disposed first, and then each value; null fields are
@@ -266,7 +266,7 @@ public class cliIInfo
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

@@ -24,10 +24,10 @@ public class cliIInfoAdv
         myInfoAdv = val; //since this is a pointer, there's no copy constructor, so we just set equal;
     }//cliIInfoAdv
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// Nothing to release, because the pointer is borrowed.
@@ -46,7 +46,7 @@ public class cliIInfoAdv
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

@@ -37,10 +37,10 @@ public class cliIInfoEx
     static extern ushort sFnd_IInfoEx_NodeIndex_0x1000ae00(IntPtr this_);
 
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     private void Cleanup()
     {
@@ -98,7 +98,7 @@ public class cliIInfoEx
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

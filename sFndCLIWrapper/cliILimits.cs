@@ -31,10 +31,10 @@ public class cliILimits
     }//cliILimits
 
 
-    private void Dispose__0()
+    private void Destroy()
     {
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
     /// <summary>
     /// Each limit wrapper is disposed only if it is non-null, and Adv is disposed last.
@@ -159,7 +159,7 @@ public class cliILimits
         //Calling Dispose directly, disposing equals true
         if (disposing)
         {
-            Dispose__0();
+            Destroy();
         }
         else
         {

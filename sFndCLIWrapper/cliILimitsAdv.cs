@@ -41,27 +41,27 @@ namespace sFndCLIWrapper
 #region DisposingCond
             // Explicit disposal and the finalizer path run the same cleanup, so children are
             // disposed either way.
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
         /// <summary>
-        /// Kept separate from Dispose_1 so the disposing branch can differ from the finalizer
+        /// Kept separate from Cleanup so the disposing branch can differ from the finalizer
         /// branch without touching the shared cleanup.
         /// </summary>
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliValueDouble old_PositiveTrq;
             cliValueDouble old_PositiveRelaxTCmsec;

@@ -72,27 +72,27 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// Children are disposed in declaration order, with Adv and Homing last; a null field is
         /// skipped.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliIHoming old_Homing;
             cliIMotionAdv old_Adv;

@@ -45,26 +45,26 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// Only the value objects are released here; the native pointer itself is left alone.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliValueUnsigned old_TailDistance;
             cliValueUnsigned old_HeadDistance;

@@ -36,27 +36,27 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// Subgroups are disposed in the order Port, Info, Motion, Status, Limits, Outs, Setup, Ex,
         /// Adv; a null one is skipped.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliINodeAdv old_Adv;
             cliINodeEx old_Ex;

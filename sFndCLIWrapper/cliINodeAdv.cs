@@ -32,26 +32,26 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// Attn is disposed first, then MotionAudit; both are null-checked.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliIMotionAudit old_MotionAudit;
             cliIAttnNode old_Attn;

@@ -29,26 +29,26 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// Left empty because this wrapper owns no managed children.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
         }
 

@@ -32,27 +32,27 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// DelayToDisableMsecs is released first, then Ex, which disposes its own App, HW and
         /// watchdog children.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliISetupEx old_Ex;
             cliValueDouble old_DelayToDisableMsecs;

@@ -36,26 +36,26 @@ namespace sFndCLIWrapper
             if (disposing)
             {
 #region DisposingCond
-            Dispose_0();
+            Destroy();
 #endregion
             }
             else
             {
 #region NotDisposingCond
-               Dispose_1();
+               Cleanup();
 #endregion
             }
         }
 
-        private void Dispose_0()
+        private void Destroy()
         {
-            Dispose_1();
+            Cleanup();
         }
 
         /// <summary>
         /// The three children are disposed in declaration order, and each is null-checked.
         /// </summary>
-        private void Dispose_1()
+        private void Cleanup()
         {
             cliValueHwConfigReg old_HW;
             cliValueAppConfigReg old_App;

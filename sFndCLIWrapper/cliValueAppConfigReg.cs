@@ -27,7 +27,7 @@ namespace sFndCLIWrapper
 
         private void Destroy()
         {
-            bgu();
+            Cleanup();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -125,7 +125,7 @@ namespace sFndCLIWrapper
             }
             else
             {
-                bgu();
+                Cleanup();
             }
         }
 

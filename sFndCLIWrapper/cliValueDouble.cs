@@ -25,7 +25,7 @@ namespace sFndCLIWrapper
 
         private void Destroy()
         {
-            bgw();
+            Cleanup();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -143,7 +143,7 @@ namespace sFndCLIWrapper
             }
             else
             {
-                bgw();
+                Cleanup();
             }
         }
 

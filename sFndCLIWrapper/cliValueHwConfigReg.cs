@@ -117,7 +117,7 @@ namespace sFndCLIWrapper
             }
             else
             {
-                bgy();
+                Cleanup();
             }
         }
 
@@ -131,7 +131,7 @@ namespace sFndCLIWrapper
 
         private void Destroy()
         {
-            bgy();
+            Cleanup();
         }
     }
 }

@@ -114,7 +114,7 @@ namespace sFndCLIWrapper
             }
             else
             {
-                bha();
+                Cleanup();
             }
         }
 
@@ -128,7 +128,7 @@ namespace sFndCLIWrapper
 
         private void Destroy()
         {
-            bha();
+            Cleanup();
         }
     }
 }

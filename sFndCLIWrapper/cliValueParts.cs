@@ -8,7 +8,7 @@ namespace sFndCLIWrapper
 
     public unsafe partial class cliValueDouble
     {
-        private void bgw()
+        private void Cleanup()
         {
             Module1.delete(myVal, 64uL);
             myVal = null;
@@ -17,7 +17,7 @@ namespace sFndCLIWrapper
 
     public unsafe partial class cliValueAppConfigReg
     {
-        private void bgu()
+        private void Cleanup()
         {
             Module1.delete(myVal, 72uL);
             myVal = null;
@@ -26,7 +26,7 @@ namespace sFndCLIWrapper
 
     public unsafe partial class cliValueHwConfigReg
     {
-        private void bgy()
+        private void Cleanup()
         {
             Module1.delete(myVal, 96uL);
             myVal = null;
@@ -35,7 +35,7 @@ namespace sFndCLIWrapper
 
     public unsafe partial class cliValueOutReg
     {
-        private void bha()
+        private void Cleanup()
         {
             Module1.delete(myVal, 48uL);
             myVal = null;
@@ -54,7 +54,7 @@ namespace sFndCLIWrapper
             myVal = ptr;
         }
 
-        private void bhc()
+        private void Cleanup()
         {
             Module1.delete(myVal, (ulong)sizeof(ValuePowerReg));
             myVal = null;
@@ -63,7 +63,7 @@ namespace sFndCLIWrapper
 
     public partial class cliValueSigned
     {
-        private unsafe void MarshalManagedToNative()
+        private unsafe void Cleanup()
         {
             Module1.delete(this.myVal, 48ul);
             this.myVal = null;
@@ -81,7 +81,7 @@ namespace sFndCLIWrapper
 
     public partial class cliValueStatus
     {
-        private unsafe void MarshalManagedToNative()
+        private unsafe void Cleanup()
         {
             Module1.delete(this.myVal, 64ul);
             this.myVal = null;

@@ -25,7 +25,7 @@ namespace sFndCLIWrapper
             else
             {
                 // The finalizer path releases the same native value as the Dispose path.
-                bhc();
+                Cleanup();
             }
         }
 
@@ -38,7 +38,7 @@ namespace sFndCLIWrapper
 
         private void Destroy()
         {
-            bhc();
+            Cleanup();
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

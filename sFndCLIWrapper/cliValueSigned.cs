@@ -27,11 +27,11 @@ namespace sFndCLIWrapper
         /// <summary>
         /// FIT dispose pattern
         /// </summary>
-        private void MarshalFromCpp()
+        private void Destroy()
         {
-            // Disposing only delegates here; MarshalManagedToNative releases the native block
+            // Disposing only delegates here; Cleanup releases the native block
             // allocated in the constructor.
-            this.MarshalManagedToNative();
+            this.Cleanup();
         }
 
         /// <summary>
@@ -862,15 +862,15 @@ namespace sFndCLIWrapper
         /// managed handlers instead of bypassing them.
         /// </summary>
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean A_0)
+        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean disposing)
         {
             // Both branches end in the same call, so explicit disposal and finalizer-driven
             // disposal behave the same.
-            if (A_0) {
-                this.MarshalFromCpp();
+            if (disposing) {
+                this.Destroy();
             }
             else {
-                this.MarshalManagedToNative();
+                this.Cleanup();
             }
         }
 

@@ -29,9 +29,9 @@ namespace sFndCLIWrapper
         /// <summary>
         /// FIT dispose pattern
         /// </summary>
-        private void MarshalFromCpp()
+        private void Destroy()
         {
-            this.MarshalManagedToNative();
+            this.Cleanup();
         }
 
         /// <summary>
@@ -210,13 +210,13 @@ namespace sFndCLIWrapper
         /// Same corrupted-state handling as the signed wrapper's dispose.
         /// </summary>
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean A_0)
+        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean disposing)
         {
-            if (A_0) {
-                this.MarshalFromCpp();
+            if (disposing) {
+                this.Destroy();
             }
             else {
-                this.MarshalManagedToNative();
+                this.Cleanup();
             }
         }
 

@@ -25,16 +25,16 @@ namespace sFndCLIWrapper
         /// <summary>
         /// FIT dispose pattern
         /// </summary>
-        private void MarshalFromCpp()
+        private void Destroy()
         {
             // Disposing releases nothing, because this wrapper owns no native memory.
-            this.BuiltInFitDisposePattern();
+            this.Cleanup();
         }
 
         /// <summary>
         /// Dispose of any resources that are allocated and not managed by the CLR
         /// </summary>
-        private void BuiltInFitDisposePattern()
+        private void Cleanup()
         {
         }
 
@@ -146,15 +146,15 @@ namespace sFndCLIWrapper
         /// </summary>
         private unsafe sFnd.ValueString* myVal;
         [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean A_0)
+        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean disposing)
         {
             // Both paths reach the empty cleanup method, so disposing has no effect on the native
             // object.
-            if (A_0) {
-                this.MarshalFromCpp();
+            if (disposing) {
+                this.Destroy();
             }
             else {
-                this.BuiltInFitDisposePattern();
+                this.Cleanup();
             }
         }
 

@@ -47,11 +47,11 @@ public partial class cliValueUnsigned
     /// <summary>
     /// Dispose(true) goes through here so both dispose paths share the single Cleanup routine.
     /// </summary>
-    private void Dispose__0()
+    private void Destroy()
     {
         // Cleanup is declared in another part of this partial class.
         Cleanup();
-    }//Dispose__0
+    }//Destroy
 
 
     //bool myVal->Exists()
@@ -1035,7 +1035,7 @@ public partial class cliValueUnsigned
         {
             // Both branches end up in Cleanup, so disposing and finalizing release the same
             // resources.
-            Dispose__0();
+            Destroy();
         }
         else
         {

@@ -7,7 +7,7 @@ using msclr.interop;
 namespace sFndCLIWrapper
 {
     /// <summary>
-    /// Bit-field view over a native 32-bit alert word. It does not own that memory: Dispose3 is
+    /// Bit-field view over a native 32-bit alert word. It does not own that memory: Cleanup is
     /// empty, so the native record must outlive this wrapper.
     /// </summary>
     public class cliCommonAlertFlds : IDisposable
@@ -23,7 +23,7 @@ namespace sFndCLIWrapper
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        void Dispose3()
+        void Cleanup()
         {
         }
         /// <summary>
@@ -336,15 +336,15 @@ namespace sFndCLIWrapper
             }
         }
         /// <summary>
-        /// Both branches run Dispose3, which does nothing here, so disposing never touches the
+        /// Both branches run Cleanup, which does nothing here, so disposing never touches the
         /// native word.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -375,7 +375,7 @@ namespace sFndCLIWrapper
         /// Disposes only the managed Common wrapper. The native record pointed to by myFlds is left
         /// untouched.
         /// </summary>
-        void Dispose3()
+        void Cleanup()
         {
             cliCommonAlertFlds ref0;
 
@@ -399,11 +399,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -430,7 +430,7 @@ namespace sFndCLIWrapper
         /// Disposes Common first, then passes the native pointer to Module1.delete and clears the
         /// field. After this, Flds returns null.
         /// </summary>
-        unsafe void Dispose3()
+        unsafe void Cleanup()
         {
             cliCommonAlertFlds ref0;
 
@@ -465,11 +465,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -490,7 +490,7 @@ namespace sFndCLIWrapper
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        void Dispose3()
+        void Cleanup()
         {
         }
         /// <summary>
@@ -701,11 +701,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
         /// <summary>
@@ -744,7 +744,7 @@ namespace sFndCLIWrapper
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        void Dispose3()
+        void Cleanup()
         {
         }
         /// <summary>
@@ -766,11 +766,11 @@ namespace sFndCLIWrapper
             return returnValue;
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -790,7 +790,7 @@ namespace sFndCLIWrapper
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        void Dispose3()
+        void Cleanup()
         {
         }
         public unsafe UInt16 NodeStopped
@@ -822,11 +822,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -847,7 +847,7 @@ namespace sFndCLIWrapper
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        void Dispose3()
+        void Cleanup()
         {
         }
         public unsafe UInt16 InCtrlStop
@@ -887,11 +887,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -925,7 +925,7 @@ namespace sFndCLIWrapper
         /// Children are disposed in the order LowAttn, PlaIn, NonAttn. Each one is null-checked, so
         /// unset children are skipped.
         /// </summary>
-        void Dispose3()
+        void Cleanup()
         {
             cliNonAttnCommonFlds ref0;
             cliPlaInCommonFlds ref1;
@@ -976,11 +976,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }
@@ -1001,7 +1001,7 @@ namespace sFndCLIWrapper
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
-        void Dispose3()
+        void Cleanup()
         {
         }
         public unsafe UInt16 Warning
@@ -1208,11 +1208,11 @@ namespace sFndCLIWrapper
             }
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose3();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose3();
+                this.Cleanup();
             }
         }
     }

@@ -55,8 +55,8 @@ namespace msclr.interop
         /// Both the explicit path and the finalizer path lead here. Only the explicit path (true)
         /// runs cleanup.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
                 this.CleanUp();
             }
         }
@@ -75,7 +75,7 @@ namespace msclr.interop
         /// Passes the stored native pointer to Module1.delete. The field is not reset, so each call
         /// passes the same pointer again.
         /// </summary>
-        unsafe void Dispose2()
+        unsafe void Cleanup()
         {
             sFndCLIWrapper.Module1.delete((void*)this._ptr);
             GC.KeepAlive(this);
@@ -84,11 +84,11 @@ namespace msclr.interop
         /// Both branches do the same work, so disposal and finalization take the same path.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose2();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose2();
+                this.Cleanup();
             }
         }
     }
@@ -118,7 +118,7 @@ namespace msclr.interop
         /// Frees the block at most once. The handle is zeroed after freeing, so a repeated Dispose
         /// does nothing.
         /// </summary>
-        void Dispose2()
+        void Cleanup()
         {
 
             if (this._ip != IntPtr.Zero) {
@@ -128,11 +128,11 @@ namespace msclr.interop
             GC.KeepAlive(this);
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if (A_0) {
-                this.Dispose2();
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.Cleanup();
             } else {
-                this.Dispose2();
+                this.Cleanup();
             }
         }
     }
