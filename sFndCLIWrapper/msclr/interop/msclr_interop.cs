@@ -63,7 +63,7 @@ namespace msclr.interop
         public class u {
         }
     }
-    internal class q : context_node_base, IDisposable {
+    internal class context_node_char : context_node_base, IDisposable {
         unsafe sbyte* _ptr;
         public void Dispose()
         {
@@ -92,14 +92,14 @@ namespace msclr.interop
             }
         }
     }
-    internal class r : context_node_base, IDisposable {
+    internal class context_node_wchar : context_node_base, IDisposable {
         IntPtr _ip;
         /// <summary>
         /// Copies the string into unmanaged memory as null-terminated UTF-16 and writes that
         /// address into the caller's slot. The caller's pointer stays valid only until this object
         /// is disposed. A null string gives IntPtr.Zero.
         /// </summary>
-        public unsafe r(char** _to_object,string _from_object)
+        public unsafe context_node_wchar(char** _to_object,string _from_object)
         {
             IntPtr ip;
 
