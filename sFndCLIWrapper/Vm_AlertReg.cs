@@ -17,8 +17,7 @@ namespace sFndCLIWrapper
 			get
 			{
 				// Reads bit 0 of the 16-bit word at myFlds.
-				ushort num = (ushort)(*(ushort*)myFlds & 1u);
-				return num;
+				return (ushort)(*(ushort*)myFlds & 1u);
 			}
 			// Only bit 0 of value is kept. Setting 3 stores 1, and the other 15 bits are left as
 			// they were.
@@ -32,8 +31,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 1) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 1) & 1);
 			}
 			set
 			{
@@ -45,8 +43,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 2) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 2) & 1);
 			}
 			set
 			{
@@ -58,8 +55,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 3) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 3) & 1);
 			}
 			set
 			{
@@ -71,8 +67,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 4) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 4) & 1);
 			}
 			set
 			{
@@ -84,8 +79,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 5) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 5) & 1);
 			}
 			set
 			{
@@ -97,8 +91,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 6) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 6) & 1);
 			}
 			set
 			{
@@ -110,8 +103,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 7) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 7) & 1);
 			}
 			set
 			{
@@ -123,8 +115,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 8) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 8) & 1);
 			}
 			set
 			{
@@ -136,8 +127,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 9) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 9) & 1);
 			}
 			set
 			{
@@ -149,8 +139,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 10) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 10) & 1);
 			}
 			set
 			{
@@ -162,8 +151,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 11) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 11) & 1);
 			}
 			set
 			{
@@ -175,8 +163,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 12) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 12) & 1);
 			}
 			set
 			{
@@ -188,8 +175,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 13) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 13) & 1);
 			}
 			set
 			{
@@ -201,8 +187,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 14) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 14) & 1);
 			}
 			set
 			{
@@ -214,8 +199,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 15) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 15) & 1);
 			}
 			set
 			{
@@ -279,8 +263,7 @@ namespace sFndCLIWrapper
 			get
 			{
 				// InMotion is a 2-bit field in bits 0-1, so it returns 0 to 3.
-				ushort num = (ushort)(*(ushort*)myFlds & 3u);
-				return num;
+				return (ushort)(*(ushort*)myFlds & 3u);
 			}
 			set
 			{
@@ -292,8 +275,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 2) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 2) & 1);
 			}
 			set
 			{
@@ -305,8 +287,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 3) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 3) & 1);
 			}
 			set
 			{
@@ -318,8 +299,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 4) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 4) & 1);
 			}
 			set
 			{
@@ -331,8 +311,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 5) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 5) & 1);
 			}
 			set
 			{
@@ -344,8 +323,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 6) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 6) & 1);
 			}
 			set
 			{
@@ -357,8 +335,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 7) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 7) & 1);
 			}
 			set
 			{
@@ -371,8 +348,7 @@ namespace sFndCLIWrapper
 			get
 			{
 				// ShutdownState is a 2-bit field in bits 8-9. A raw word of 0x0300 reads as 3.
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 8) & 3u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 8) & 3);
 			}
 			set
 			{
@@ -384,8 +360,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 10) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 10) & 1);
 			}
 			set
 			{
@@ -397,8 +372,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 11) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 11) & 1);
 			}
 			set
 			{
@@ -410,8 +384,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 13) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 13) & 1);
 			}
 			set
 			{
@@ -423,8 +396,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 14) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 14) & 1);
 			}
 			set
 			{
@@ -436,8 +408,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((uint)(*(ushort*)myFlds >> 15) & 1u);
-				return num;
+				return (ushort)((*(ushort*)myFlds >> 15) & 1);
 			}
 			set
 			{
@@ -566,8 +537,7 @@ namespace sFndCLIWrapper
 				// The left shift by 29 followed by an arithmetic right shift sign-extends the
 				// 3-bit field in bits 0-2. Raw bits 0b101 give -3 and 0b011 gives 3, so the enum
 				// can receive a negative value.
-				cliMGStopStyles num = (cliMGStopStyles)(*(int*)myFlds << 29 >> 29);
-				return num;
+				return (cliMGStopStyles)(*(int*)myFlds << 29 >> 29);
 			}
 			set
 			{
@@ -581,8 +551,7 @@ namespace sFndCLIWrapper
 			{
 				// The unsigned shift (>>>) moves bit 3 down. Masking with 1 leaves only that bit,
 				// whatever the sign of the word.
-				ushort num = (ushort)((*(int*)myFlds >>> 3) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 3) & 1);
 			}
 			set
 			{
@@ -594,8 +563,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 4) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 4) & 1);
 			}
 			set
 			{
@@ -610,8 +578,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 6) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 6) & 1);
 			}
 			set
 			{
@@ -623,8 +590,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 7) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 7) & 1);
 			}
 			set
 			{
@@ -676,8 +642,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				cliMGStopStyles num = (cliMGStopStyles)(*(int*)myFlds << 29 >> 29);
-				return num;
+				return (cliMGStopStyles)(*(int*)myFlds << 29 >> 29);
 			}
 			set
 			{
@@ -689,8 +654,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 3) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 3) & 1);
 			}
 			set
 			{
@@ -702,8 +666,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 4) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 4) & 1);
 			}
 			set
 			{
@@ -715,8 +678,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 6) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 6) & 1);
 			}
 			set
 			{
@@ -728,8 +690,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 5) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 5) & 1);
 			}
 			set
 			{
@@ -781,8 +742,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				cliMGStopStyles num = (cliMGStopStyles)(*(int*)myFlds << 29 >> 29);
-				return num;
+				return (cliMGStopStyles)(*(int*)myFlds << 29 >> 29);
 			}
 			set
 			{
@@ -794,8 +754,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 3) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 3) & 1);
 			}
 			set
 			{
@@ -807,8 +766,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 4) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 4) & 1);
 			}
 			set
 			{
@@ -820,8 +778,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 6) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 6) & 1);
 			}
 			set
 			{
@@ -833,8 +790,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 7) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 7) & 1);
 			}
 			set
 			{
@@ -846,8 +802,7 @@ namespace sFndCLIWrapper
 		{
 			get
 			{
-				ushort num = (ushort)((*(int*)myFlds >>> 5) & 1);
-				return num;
+				return (ushort)((*(int*)myFlds >>> 5) & 1);
 			}
 			set
 			{

@@ -109,11 +109,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_PositiveTrq;
-            
-            return rVal;
+            return m_PositiveTrq;
            }
        }
        /// <summary>
@@ -124,33 +120,21 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_PositiveRelaxTCmsec;
-            
-            return rVal;
+            return m_PositiveRelaxTCmsec;
            }
        }
        public cliValueDouble NegativeTrq
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_NegativeTrq;
-            
-            return rVal;
+            return m_NegativeTrq;
            }
        }
        public cliValueDouble NegativeRelaxTCmsec
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_NegativeRelaxTCmsec;
-            
-            return rVal;
+            return m_NegativeRelaxTCmsec;
            }
        }
 #endregion Properties

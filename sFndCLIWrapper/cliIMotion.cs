@@ -216,11 +216,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_AccLimit;
-            
-            return rVal;
+            return m_AccLimit;
            }
           // The setter replaces the reference without disposing the old object, so the old one
           // becomes the caller's to dispose, and Dispose releases whatever is assigned at that
@@ -237,11 +233,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_VelLimit;
-            
-            return rVal;
+            return m_VelLimit;
            }
           set
           {
@@ -255,11 +247,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueUnsigned rVal;
-            
-              rVal = m_JrkLimit;
-            
-            return rVal;
+            return m_JrkLimit;
            }
           // The assigned object becomes owned here and is disposed with this wrapper, so it must
           // not be shared with another owner that disposes it too.
@@ -275,11 +263,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_JrkLimitDelay;
-            
-            return rVal;
+            return m_JrkLimitDelay;
            }
           set
           {
@@ -293,11 +277,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueUnsigned rVal;
-            
-              rVal = m_DwellMs;
-            
-            return rVal;
+            return m_DwellMs;
            }
           // The unit is milliseconds, so 250 means a quarter-second dwell.
           set
@@ -312,11 +292,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_NodeStopDecelLim;
-            
-            return rVal;
+            return m_NodeStopDecelLim;
            }
           set
           {
@@ -331,11 +307,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_PosnMeasured;
-            
-            return rVal;
+            return m_PosnMeasured;
            }
        }
         /// <summary>
@@ -345,11 +317,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_PosnCommanded;
-            
-            return rVal;
+            return m_PosnCommanded;
            }
        }
        /// <summary>
@@ -360,44 +328,28 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_PosnTracking;
-            
-            return rVal;
+            return m_PosnTracking;
            }
        }
        public cliValueDouble VelMeasured
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_VelMeasured;
-            
-            return rVal;
+            return m_VelMeasured;
            }
        }
        public cliValueDouble VelCommanded
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_VelCommanded;
-            
-            return rVal;
+            return m_VelCommanded;
            }
        }
        public cliValueDouble TrqMeasured
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_TrqMeasured;
-            
-            return rVal;
+            return m_TrqMeasured;
            }
        }
        /// <summary>
@@ -407,11 +359,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_TrqCommanded;
-            
-            return rVal;
+            return m_TrqCommanded;
            }
        }
         /// <summary>
@@ -421,11 +369,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIMotionAdv rVal;
-            
-              rVal = m_Adv;
-            
-            return rVal;
+            return m_Adv;
            }
        }
         /// <summary>
@@ -435,11 +379,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIHoming rVal;
-            
-              rVal = m_Homing;
-            
-            return rVal;
+            return m_Homing;
            }
        }
 #endregion Properties

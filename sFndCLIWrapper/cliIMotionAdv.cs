@@ -122,11 +122,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueUnsigned rVal;
-            
-              rVal = m_AAfterStartDistance;
-            
-            return rVal;
+            return m_AAfterStartDistance;
            }
        }
         /// <summary>
@@ -136,11 +132,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueUnsigned rVal;
-            
-              rVal = m_BeforeEndDistance;
-            
-            return rVal;
+            return m_BeforeEndDistance;
            }
        }
         /// <summary>
@@ -150,22 +142,14 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_DecelLimit;
-            
-            return rVal;
+            return m_DecelLimit;
            }
        }
        public cliValueDouble HeadTailVelLimit
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_HeadTailVelLimit;
-            
-            return rVal;
+            return m_HeadTailVelLimit;
            }
        }
         /// <summary>
@@ -175,11 +159,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueUnsigned rVal;
-            
-              rVal = m_HeadDistance;
-            
-            return rVal;
+            return m_HeadDistance;
            }
        }
         /// <summary>
@@ -189,11 +169,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueUnsigned rVal;
-            
-              rVal = m_TailDistance;
-            
-            return rVal;
+            return m_TailDistance;
            }
        }
 #endregion Properties

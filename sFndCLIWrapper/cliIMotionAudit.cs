@@ -67,11 +67,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliAuditData rVal;
-            
-              rVal = m_Results;
-            
-            return rVal;
+            return m_Results;
            }
        }
 #endregion Properties

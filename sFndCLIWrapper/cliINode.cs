@@ -138,11 +138,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIPort rVal;
-            
-              rVal = m_Port;
-            
-            return rVal;
+            return m_Port;
            }
        }
         /// <summary>
@@ -152,11 +148,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIInfo rVal;
-            
-              rVal = m_Info;
-            
-            return rVal;
+            return m_Info;
            }
        }
         /// <summary>
@@ -166,11 +158,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIMotion rVal;
-            
-              rVal = m_Motion;
-            
-            return rVal;
+            return m_Motion;
            }
        }
         /// <summary>
@@ -180,11 +168,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIStatus rVal;
-            
-              rVal = m_Status;
-            
-            return rVal;
+            return m_Status;
            }
        }
         /// <summary>
@@ -194,11 +178,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliILimits rVal;
-            
-              rVal = m_Limits;
-            
-            return rVal;
+            return m_Limits;
            }
        }
         /// <summary>
@@ -208,11 +188,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIOuts rVal;
-            
-              rVal = m_Outs;
-            
-            return rVal;
+            return m_Outs;
            }
        }
         /// <summary>
@@ -222,11 +198,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliISetup rVal;
-            
-              rVal = m_Setup;
-            
-            return rVal;
+            return m_Setup;
            }
        }
         /// <summary>
@@ -236,22 +208,14 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliINodeEx rVal;
-            
-              rVal = m_Ex;
-            
-            return rVal;
+            return m_Ex;
            }
        }
        public cliINodeAdv Adv
        {
           get
           {
-            cliINodeAdv rVal;
-            
-              rVal = m_Adv;
-            
-            return rVal;
+            return m_Adv;
            }
        }
 #endregion Properties

@@ -78,22 +78,14 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIAttnNode rVal;
-            
-              rVal = m_Attn;
-            
-            return rVal;
+            return m_Attn;
            }
        }
        public cliIMotionAudit MotionAudit
        {
           get
           {
-            cliIMotionAudit rVal;
-            
-              rVal = m_MotionAudit;
-            
-            return rVal;
+            return m_MotionAudit;
            }
        }
 #endregion Properties

@@ -79,11 +79,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueOutReg rVal;
-            
-              rVal = m_User;
-            
-            return rVal;
+            return m_User;
            }
        }
        /// <summary>
@@ -93,11 +89,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueOutReg rVal;
-            
-              rVal = m_Out;
-            
-            return rVal;
+            return m_Out;
            }
        }
 #endregion Properties

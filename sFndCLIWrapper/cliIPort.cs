@@ -97,33 +97,21 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIGrpShutdown rVal;
-            
-              rVal = m_GrpShutdown;
-            
-            return rVal;
+            return m_GrpShutdown;
            }
        }
        public cliIBrakeControl BrakeControl
        {
           get
           {
-            cliIBrakeControl rVal;
-            
-              rVal = m_BrakeControl;
-            
-            return rVal;
+            return m_BrakeControl;
            }
        }
        public cliIPortAdv Adv
        {
           get
           {
-            cliIPortAdv rVal;
-            
-              rVal = m_Adv;
-            
-            return rVal;
+            return m_Adv;
            }
        }
 #endregion Properties

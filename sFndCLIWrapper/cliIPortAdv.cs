@@ -67,11 +67,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliIAttnPort rVal;
-            
-              rVal = m_Attn;
-            
-            return rVal;
+            return m_Attn;
            }
        }
 #endregion Properties

@@ -82,11 +82,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_DelayToDisableMsecs;
-            
-            return rVal;
+            return m_DelayToDisableMsecs;
            }
        }
         /// <summary>
@@ -96,11 +92,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliISetupEx rVal;
-            
-              rVal = m_Ex;
-            
-            return rVal;
+            return m_Ex;
            }
        }
 #endregion Properties

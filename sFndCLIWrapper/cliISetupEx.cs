@@ -93,22 +93,14 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueDouble rVal;
-            
-              rVal = m_NetWatchdogMsec;
-            
-            return rVal;
+            return m_NetWatchdogMsec;
            }
        }
        public cliValueAppConfigReg App
        {
           get
           {
-            cliValueAppConfigReg rVal;
-            
-              rVal = m_App;
-            
-            return rVal;
+            return m_App;
            }
        }
        /// <summary>
@@ -118,11 +110,7 @@ namespace sFndCLIWrapper
        {
           get
           {
-            cliValueHwConfigReg rVal;
-            
-              rVal = m_HW;
-            
-            return rVal;
+            return m_HW;
            }
        }
 #endregion Properties

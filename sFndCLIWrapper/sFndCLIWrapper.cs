@@ -36,8 +36,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000001) >> 0);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000001) >> 0);
             }
             set
             {
@@ -48,8 +47,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000002) >> 1);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000002) >> 1);
             }
             set
             {
@@ -60,8 +58,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000004) >> 2);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000004) >> 2);
             }
             set
             {
@@ -72,8 +69,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000008) >> 3);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000008) >> 3);
             }
             set
             {
@@ -84,8 +80,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000010) >> 4);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000010) >> 4);
             }
             set
             {
@@ -96,8 +91,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000020) >> 5);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000020) >> 5);
             }
             set
             {
@@ -108,8 +102,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000040) >> 6);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000040) >> 6);
             }
             set
             {
@@ -123,8 +116,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000780) >> 7);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000780) >> 7);
             }
             set
             {
@@ -135,8 +127,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00000800) >> 11);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00000800) >> 11);
             }
             set
             {
@@ -147,8 +138,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00001000) >> 12);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00001000) >> 12);
             }
             set
             {
@@ -159,8 +149,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00002000) >> 13);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00002000) >> 13);
             }
             set
             {
@@ -171,8 +160,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00004000) >> 14);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00004000) >> 14);
             }
             set
             {
@@ -183,8 +171,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00008000) >> 15);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00008000) >> 15);
             }
             set
             {
@@ -195,8 +182,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00010000) >> 16);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00010000) >> 16);
             }
             set
             {
@@ -207,8 +193,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00020000) >> 17);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00020000) >> 17);
             }
             set
             {
@@ -219,8 +204,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00040000) >> 18);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00040000) >> 18);
             }
             set
             {
@@ -235,8 +219,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x00F80000) >> 19);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x00F80000) >> 19);
             }
             set
             {
@@ -247,8 +230,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x01000000) >> 24);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x01000000) >> 24);
             }
             set
             {
@@ -259,8 +241,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x02000000) >> 25);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x02000000) >> 25);
             }
             set
             {
@@ -275,8 +256,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x0C000000) >> 26);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x0C000000) >> 26);
             }
             set
             {
@@ -287,8 +267,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x10000000) >> 28);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x10000000) >> 28);
             }
             set
             {
@@ -299,8 +278,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x20000000) >> 29);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x20000000) >> 29);
             }
             set
             {
@@ -311,8 +289,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x40000000) >> 30);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x40000000) >> 30);
             }
             set
             {
@@ -327,8 +304,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                uint returnValue = (uint)((*(int*)myFlds & 0x80000000) >> 31);
-                return returnValue;
+                return (uint)((*(int*)myFlds & 0x80000000) >> 31);
             }
             set
             {
@@ -359,11 +335,9 @@ namespace sFndCLIWrapper
         public unsafe cliCPMAlertFlds(_cpmAlertFlds* flds)
         {
             myFlds = flds;
-            cliCommonAlertFlds ref1;
             // The same pointer is reinterpreted as the common layout. Writes through Common change
             // this record directly.
-            ref1 = new cliCommonAlertFlds ((_commonAlertFlds*)(this.myFlds) );
-            this.m_Common = ref1;
+            this.m_Common = new cliCommonAlertFlds ((_commonAlertFlds*)(this.myFlds) );
         }
         public void Dispose()
         {
@@ -392,10 +366,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                cliCommonAlertFlds ref0;
-
-                ref0 = this.m_Common;
-                return ref0;
+                return this.m_Common;
             }
         }
         [HandleProcessCorruptedStateExceptions]
@@ -445,10 +416,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                cliCommonAlertFlds ref0;
-
-                ref0 = this.m_Common;
-                return ref0;
+                return this.m_Common;
             }
         }
         /// <summary>
@@ -458,10 +426,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                _iscAlertFlds *ptr0;
-
-                ptr0 = this.myFlds;
-                return ptr0;
+                return this.myFlds;
             }
         }
         [HandleProcessCorruptedStateExceptions]
@@ -501,8 +466,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x1) >> 0);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x1) >> 0);
             }
             set
             {
@@ -513,8 +477,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x2) >> 1);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x2) >> 1);
             }
             set
             {
@@ -525,8 +488,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x4) >> 2);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x4) >> 2);
             }
             set
             {
@@ -537,8 +499,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x8) >> 3);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x8) >> 3);
             }
             set
             {
@@ -549,8 +510,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x10) >> 4);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x10) >> 4);
             }
             set
             {
@@ -561,8 +521,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x20) >> 5);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x20) >> 5);
             }
             set
             {
@@ -573,8 +532,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x40) >> 6);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x40) >> 6);
             }
             set
             {
@@ -585,8 +543,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x100) >> 8);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x100) >> 8);
             }
             set
             {
@@ -597,8 +554,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x200) >> 9);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x200) >> 9);
             }
             set
             {
@@ -609,8 +565,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x400) >> 10);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x400) >> 10);
             }
             set
             {
@@ -621,8 +576,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x800) >> 11);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x800) >> 11);
             }
             set
             {
@@ -633,8 +587,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x1000) >> 12);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x1000) >> 12);
             }
             set
             {
@@ -645,8 +598,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x2000) >> 13);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x2000) >> 13);
             }
             set
             {
@@ -657,8 +609,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x4000) >> 14);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x4000) >> 14);
             }
             set
             {
@@ -673,8 +624,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x8000) >> 15);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x8000) >> 15);
             }
             set
             {
@@ -688,16 +638,14 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((((ushort*)myFlds)[1] & 0x40) >> 6);
-                return returnValue;
+                return (ushort)((((ushort*)myFlds)[1] & 0x40) >> 6);
             }
         }
         public unsafe UInt16 InB
         {
             get
             {
-                ushort returnValue = (ushort)((((ushort*)myFlds)[1] & 0x80) >> 7);
-                return returnValue;
+                return (ushort)((((ushort*)myFlds)[1] & 0x80) >> 7);
             }
         }
         [HandleProcessCorruptedStateExceptions]
@@ -752,18 +700,15 @@ namespace sFndCLIWrapper
         /// </summary>
         public unsafe UInt16 Warning()
         {
-            ushort returnValue = (ushort)((*(ushort*)myFlds & 0x1) >> 0);
-            return returnValue;
+            return (ushort)((*(ushort*)myFlds & 0x1) >> 0);
         }
         public unsafe UInt16 UserAlert()
         {
-            ushort returnValue = (ushort)((*(ushort*)myFlds & 0x2) >> 1);
-            return returnValue;
+            return (ushort)((*(ushort*)myFlds & 0x2) >> 1);
         }
         public unsafe UInt16 NotReady()
         {
-            ushort returnValue = (ushort)((*(ushort*)myFlds & 0x4) >> 2);
-            return returnValue;
+            return (ushort)((*(ushort*)myFlds & 0x4) >> 2);
         }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
@@ -797,8 +742,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x1) >> 0);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x1) >> 0);
             }
             set
             {
@@ -813,8 +757,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0xFFFE) >> 1);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0xFFFE) >> 1);
             }
             set
             {
@@ -854,8 +797,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x8) >> 3);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x8) >> 3);
             }
             set
             {
@@ -866,8 +808,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x10) >> 4);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x10) >> 4);
             }
             set
             {
@@ -878,8 +819,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x400) >> 10);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x400) >> 10);
             }
             set
             {
@@ -949,30 +889,21 @@ namespace sFndCLIWrapper
         {
             get
             {
-                cliLowAttnCommonFlds ref0;
-
-                ref0 = this.m_LowAttn;
-                return ref0;
+                return this.m_LowAttn;
             }
         }
         public cliPlaInCommonFlds PlaIn
         {
             get
             {
-                cliPlaInCommonFlds ref0;
-
-                ref0 = this.m_PlaIn;
-                return ref0;
+                return this.m_PlaIn;
             }
         }
         public cliNonAttnCommonFlds NonAttn
         {
             get
             {
-                cliNonAttnCommonFlds ref0;
-
-                ref0 = this.m_NonAttn;
-                return ref0;
+                return this.m_NonAttn;
             }
         }
         [HandleProcessCorruptedStateExceptions]
@@ -1008,8 +939,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x1) >> 0);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x1) >> 0);
             }
             set
             {
@@ -1020,8 +950,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x2) >> 1);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x2) >> 1);
             }
             set
             {
@@ -1032,8 +961,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x4) >> 2);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x4) >> 2);
             }
             set
             {
@@ -1044,8 +972,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x8) >> 3);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x8) >> 3);
             }
             set
             {
@@ -1060,8 +987,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x10) >> 4);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x10) >> 4);
             }
             set
             {
@@ -1072,8 +998,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x20) >> 5);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x20) >> 5);
             }
             set
             {
@@ -1084,8 +1009,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x40) >> 6);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x40) >> 6);
             }
             set
             {
@@ -1096,8 +1020,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x80) >> 7);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x80) >> 7);
             }
             set
             {
@@ -1108,8 +1031,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x100) >> 8);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x100) >> 8);
             }
             set
             {
@@ -1120,8 +1042,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x200) >> 9);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x200) >> 9);
             }
             set
             {
@@ -1132,8 +1053,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x400) >> 10);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x400) >> 10);
             }
             set
             {
@@ -1147,8 +1067,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x800) >> 11);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x800) >> 11);
             }
             set
             {
@@ -1159,8 +1078,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x1000) >> 12);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x1000) >> 12);
             }
             set
             {
@@ -1171,8 +1089,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x2000) >> 13);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x2000) >> 13);
             }
             set
             {
@@ -1183,8 +1100,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x4000) >> 14);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x4000) >> 14);
             }
             set
             {
@@ -1199,8 +1115,7 @@ namespace sFndCLIWrapper
         {
             get
             {
-                ushort returnValue = (ushort)((*(ushort*)myFlds & 0x8000) >> 15);
-                return returnValue;
+                return (ushort)((*(ushort*)myFlds & 0x8000) >> 15);
             }
             set
             {

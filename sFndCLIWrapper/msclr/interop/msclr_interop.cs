@@ -77,7 +77,7 @@ namespace msclr.interop
         /// </summary>
         unsafe void Cleanup()
         {
-            sFndCLIWrapper.Module1.delete((void*)this._ptr);
+            sFndCLIWrapper.Module1.delete(this._ptr);
             GC.KeepAlive(this);
         }
         /// <summary>
@@ -101,10 +101,7 @@ namespace msclr.interop
         /// </summary>
         public unsafe context_node_wchar(char** _to_object,string _from_object)
         {
-            IntPtr ip;
-
-            ip = Marshal.StringToHGlobalUni(_from_object);
-            this._ip = ip;
+            this._ip = Marshal.StringToHGlobalUni(_from_object);
             *_to_object = (char*)this._ip.ToPointer();
             GC.KeepAlive(this);
         }
