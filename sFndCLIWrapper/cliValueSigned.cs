@@ -41,15 +41,13 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean Exists() 
         {
-            System.Boolean __result;
             // The native value is reached through its base-class pointer, so the refresh and
             // volatility queries are shared by all value wrappers.
             System.Boolean __unmanagedResult = Module1.apx(((sFnd.ValueBase*)(this.myVal)));
             // Keeps this wrapper reachable until the native call has returned, so a finalizer
             // cannot run while myVal is still in use.
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -59,11 +57,9 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean AutoRefresh() 
         {
-            System.Boolean __result;
             System.Boolean __unmanagedResult = Module1.apy(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -86,11 +82,9 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean IsVolatile() 
         {
-            System.Boolean __result;
             System.Boolean __unmanagedResult = Module1.apz(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -102,13 +96,11 @@ namespace sFndCLIWrapper
         /// <returns>Returns the current value of the object</returns>
         public unsafe System.Int32 Value() 
         {
-            System.Int32 __result;
             // Passing false asks for the value without forcing the non-volatile read; the overload
             // below lets the caller choose.
             System.Int32 __unmanagedResult = Module1.bdo(this.myVal, false);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -120,11 +112,9 @@ namespace sFndCLIWrapper
         /// <returns>Returns the current value of the object</returns>
         public unsafe System.Int32 Value([MarshalAsAttribute(UnmanagedType.U1)] System.Boolean getNonVolatile) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.bdo(this.myVal, getNonVolatile);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -166,13 +156,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Assign(System.Int32 newValue) 
         {
-            System.Int32 __result;
             // The returned number comes from the native assignment, not from newValue, so it
             // reflects whatever the native side stored.
             System.Int32 __unmanagedResult = Module1.arq(this.myVal, newValue);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -183,13 +171,11 @@ namespace sFndCLIWrapper
         /// <returns>The value of the object as a double type</returns>
         public static unsafe implicit operator System.Double(cliValueSigned value) 
         {
-            System.Double __result;
             // Reads through the native value, so with auto refresh enabled each conversion can
             // trigger a fresh register read.
             System.Double __unmanagedResult = Module1.bdl(value.myVal);
             GC.KeepAlive(value);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -199,11 +185,9 @@ namespace sFndCLIWrapper
         /// <returns>The value of the object as an int type</returns>
         public static unsafe implicit operator System.Int32(cliValueSigned value) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.bdm(value.myVal);
             GC.KeepAlive(value);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -213,13 +197,11 @@ namespace sFndCLIWrapper
         /// <returns>The value of the object as an UInt32 type</returns>
         public static unsafe implicit operator System.UInt32(cliValueSigned value) 
         {
-            System.UInt32 __result;
             // The native side does the unsigned conversion, so a negative register value gives its
             // two's-complement bit pattern, for example -1 becomes 4294967295.
             System.UInt32 __unmanagedResult = Module1.bdn(value.myVal);
             GC.KeepAlive(value);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -230,13 +212,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseOr(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // The uint argument is reinterpreted, not range-checked; 0x80000000 becomes
             // int.MinValue with the same bits, so the OR sets exactly those bits.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) | ((System.Int32)(arg)))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -247,13 +227,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseOr(System.Int32 arg) 
         {
-            System.Int32 __result;
             // Each operator reads the current value fresh through the native call and does not
             // store the result; only the op_*Assignment forms write back.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) | arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -264,13 +242,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseAnd(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // Same bit reinterpretation as the uint OR: masking with 0xFFFF0000 keeps the upper 16
             // bits of the signed value.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) & ((System.Int32)(arg)))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -281,11 +257,9 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseAnd(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) & arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -296,11 +270,9 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_ExclusiveOr(System.UInt32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) ^ ((System.Int32)(arg)))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -311,11 +283,9 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_ExclusiveOr(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) ^ arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -327,13 +297,11 @@ namespace sFndCLIWrapper
         public unsafe System.Double op_Addition(
             System.Double arg) 
         {
-            System.Double __result;
             // The int value is widened to double before adding, so there is no integer overflow
             // here: int.MaxValue + 1.0 gives 2147483648.0.
             System.Double __unmanagedResult = ((System.Double)((Module1.bdm(this.myVal) + arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -344,13 +312,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Addition(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // Integer arithmetic is unchecked by default, so overflow wraps: int.MaxValue + 1u
             // gives int.MinValue.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) + ((System.Int32)(arg)))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -361,11 +327,9 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Addition(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) + arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -377,13 +341,11 @@ namespace sFndCLIWrapper
         public unsafe System.Double op_Subtraction(
             System.Double arg) 
         {
-            System.Double __result;
             // The result is computed in double precision, so 5 - 0.5 gives 4.5, not a truncated
             // integer.
             System.Double __unmanagedResult = ((System.Double)((Module1.bdm(this.myVal) - arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -394,13 +356,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Subtraction(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // The uint argument becomes signed first, so 4294967295u acts as -1 and 10 -
             // 4294967295u gives 11.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) - ((System.Int32)(arg)))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -411,11 +371,9 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Subtraction(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) - arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -427,12 +385,10 @@ namespace sFndCLIWrapper
         public unsafe System.Double op_Multiply(
             System.Double arg) 
         {
-            System.Double __result;
             // There is no rounding back to int here; 3 * 0.5 returns 1.5.
             System.Double __unmanagedResult = ((System.Double)((Module1.bdm(this.myVal) * arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -443,12 +399,10 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Multiply(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // Wraps on overflow: 65536 * 65536u gives 0 in 32-bit arithmetic.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) * ((System.Int32)(arg)))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -459,11 +413,9 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Multiply(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) * arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -475,12 +427,10 @@ namespace sFndCLIWrapper
         public unsafe System.Double op_Division(
             System.Double arg) 
         {
-            System.Double __result;
             // Double division by zero gives infinity or NaN rather than throwing; 0 / 0.0 is NaN.
             System.Double __unmanagedResult = ((System.Double)((Module1.bdm(this.myVal) / arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -491,14 +441,12 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Division(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // The register value is reinterpreted as unsigned before dividing, so a value of -2 is
             // treated as 4294967294; divided by 2u that gives 2147483647. A zero divisor throws
             // DivideByZeroException.
             System.Int32 __unmanagedResult = ((System.Int32)((((System.UInt32)(Module1.bdm(this.myVal))) / arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -509,13 +457,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_Division(System.Int32 arg) 
         {
-            System.Int32 __result;
             // Integer division truncates toward zero (-7 / 2 gives -3) and throws
             // DivideByZeroException when arg is 0.
             System.Int32 __unmanagedResult = ((System.Int32)((Module1.bdm(this.myVal) / arg)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -527,15 +473,13 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseOrAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // The native operator computes the combined value, and the cast result is written back
             // through the native assignment. The value returned is what that assignment reports.
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.aqz(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -547,13 +491,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseOrAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.aqz(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -565,15 +507,13 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseAndAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             // Read, combine and write back are separate native calls, so a concurrent register
             // change between them can be overwritten.
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.ara(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -585,13 +525,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_BitwiseAndAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.ara(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -603,13 +541,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_ExclusiveOrAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arb(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -621,13 +557,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_ExclusiveOrAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arb(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -639,15 +573,13 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_AdditionAssignment(System.Double arg) 
         {
-            System.Int32 __result;
             // If the native sum is fractional, the cast to Int32 drops the fraction toward zero
             // before the write: 7 + 0.9 stores 7.
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arc(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -659,13 +591,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_AdditionAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arc(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -677,13 +607,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_AdditionAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arc(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -695,14 +623,12 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_SubtractionAssignment(System.Double arg) 
         {
-            System.Int32 __result;
             // Any fraction is truncated toward zero before storing, so 0 - 0.5 stores 0, not -1.
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.ard(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -714,13 +640,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_SubtractionAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.ard(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -732,13 +656,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_SubtractionAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.ard(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -751,14 +673,12 @@ namespace sFndCLIWrapper
         public unsafe System.Int32 op_MultiplicationAssignment(
             System.Double arg) 
         {
-            System.Int32 __result;
             // The product is truncated to an integer before being stored: 3 *= 0.5 stores 1.
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.are(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -770,13 +690,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_MultiplicationAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.are(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -788,13 +706,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_MultiplicationAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.are(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -807,14 +723,12 @@ namespace sFndCLIWrapper
         public unsafe System.Int32 op_DivisionAssignment(
             System.Double arg) 
         {
-            System.Int32 __result;
             // Fractional quotients are truncated toward zero before the write: 7 /= 2.0 stores 3.
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arf(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -826,13 +740,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_DivisionAssignment(System.UInt32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arf(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -844,13 +756,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.Int32 op_DivisionAssignment(System.Int32 arg) 
         {
-            System.Int32 __result;
             System.Int32 __unmanagedResult = Module1.arq(
                     this.myVal, 
                     ((System.Int32)(Module1.arf(this.myVal, arg))));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>

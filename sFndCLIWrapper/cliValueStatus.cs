@@ -41,13 +41,11 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean Exists() 
         {
-            System.Boolean __result;
             // The status pointer is upcast to the shared base so the common existence, refresh and
             // volatility queries apply.
             System.Boolean __unmanagedResult = Module1.apx(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -57,11 +55,9 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean AutoRefresh() 
         {
-            System.Boolean __result;
             System.Boolean __unmanagedResult = Module1.apy(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -84,11 +80,9 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean IsVolatile() 
         {
-            System.Boolean __result;
             System.Boolean __unmanagedResult = Module1.apz(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -99,15 +93,13 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe _mnStatusReg* op_Assign(_mnStatusReg* newValue) 
         {
-            _mnStatusReg* __result;
             // Returns the pointer produced by the native assignment; the caller keeps ownership of
             // newValue.
             _mnStatusReg* __unmanagedResult = 
                 Module1.ast(this.myVal, 
                             newValue);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -117,13 +109,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe _mnStatusReg* op_Implicit(_mnStatusReg* s) 
         {
-            _mnStatusReg* __result;
             // The native call fills the caller's buffer, and the same pointer is returned so the
             // call can be chained. s must point to writable storage.
             Module1.bso(this.myVal, s);
             GC.KeepAlive(this);
-            __result = s;
-            return __result;
+            return s;
         }
 
         /// <summary>
@@ -172,14 +162,12 @@ namespace sFndCLIWrapper
             _mnStatusReg* mask, 
             _mnStatusReg* result) 
         {
-            System.Boolean __result;
             // The test and the clear happen in one native call, so no bit set between them is
             // lost. result receives the value from before the clear.
             System.Boolean __unmanagedResult = Module1.bcp(
                 this.myVal, mask, result);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -192,14 +180,12 @@ namespace sFndCLIWrapper
         public unsafe System.Boolean TestAndClear(
             _mnStatusReg* mask) 
         {
-            System.Boolean __result;
             // This overload gives no way to see which bits matched; use the two-pointer form when
             // the caller needs them.
             System.Boolean __unmanagedResult = Module1.bcp(
                 this.myVal, mask);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>

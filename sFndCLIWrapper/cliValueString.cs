@@ -45,13 +45,11 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean Exists() 
         {
-            System.Boolean __result;
             // Uses the shared base pointer like the other value wrappers; this needs myVal to be
             // non-null.
             System.Boolean __unmanagedResult = Module1.apx(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -61,11 +59,9 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean AutoRefresh() 
         {
-            System.Boolean __result;
             System.Boolean __unmanagedResult = Module1.apy(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -88,11 +84,9 @@ namespace sFndCLIWrapper
         [return: MarshalAsAttribute(UnmanagedType.U1)]
         public unsafe System.Boolean IsVolatile() 
         {
-            System.Boolean __result;
             System.Boolean __unmanagedResult = Module1.apz(((sFnd.ValueBase*)(this.myVal)));
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -104,15 +98,13 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.SByte* op_Assign(System.SByte* newValue) 
         {
-            System.SByte* __result;
             // The wrapper keeps no copy of the text; the returned pointer is whatever the native
             // assignment gives back.
             System.SByte* __unmanagedResult = 
                 Module1.aso(this.myVal, 
                             newValue);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
@@ -122,13 +114,11 @@ namespace sFndCLIWrapper
         [SpecialNameAttribute()]
         public unsafe System.SByte* op_Implicit() 
         {
-            System.SByte* __result;
             // The char pointer comes from native storage, so it should be treated as read-only and
             // used only while the underlying value lives.
             System.SByte* __unmanagedResult = Module1.beu(this.myVal);
             GC.KeepAlive(this);
-            __result = __unmanagedResult;
-            return __result;
+            return __unmanagedResult;
         }
 
         /// <summary>
